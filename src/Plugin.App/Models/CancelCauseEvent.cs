@@ -8,6 +8,15 @@ namespace Plugin.App.Models
     /// </summary>
     public struct EntityPluginViewEvent<T> where T : class
     {
+        public EntityPluginViewEvent(T entity, OrderViewState state, DeliveryCancelCauseDto cancelCause, Double height, String comment)
+        {
+            Entity = entity;
+            State = state;
+            CancelCause = cancelCause;
+            Height = height;
+            Comment = comment;
+        }
+
         /// <summary>
         /// Объект
         /// </summary>

@@ -1,0 +1,9 @@
+namespace Plugin.App.Enums
+{
+    /// <summary>
+    /// Тип уведомления
+    /// </summary>
+    public enum NotificationLevel
+    {
+    }
+}

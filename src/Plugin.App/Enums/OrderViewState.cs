@@ -1,0 +1,9 @@
+namespace Plugin.App.Enums
+{
+    /// <summary>
+    /// Вкладка окна заказа
+    /// </summary>
+    public enum OrderViewState
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Plugin.App.Interfaces
+{
+    /// <summary>
+    /// Сервис уведомлений
+    /// </summary>
+    public interface INotificationService
+    {
+    }
+}

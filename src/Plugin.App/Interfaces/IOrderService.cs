@@ -1,0 +1,9 @@
+namespace Plugin.App.Interfaces
+{
+    /// <summary>
+    /// Сервис заказов
+    /// </summary>
+    public interface IOrderService
+    {
+    }
+}
