@@ -1,0 +1,11 @@
+using Plugin.App.Interfaces;
+
+namespace Plugin.App.Services
+{
+    /// <summary>
+    /// Сервис уведомлений
+    /// </summary>
+    public class NotificationService : INotificationService
+    {
+    }
+}
