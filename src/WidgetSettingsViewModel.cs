@@ -138,7 +138,9 @@ public class WidgetSettingsViewModel : ReactiveObject, IRoutableViewModel, IEnab
                 IsEnableSoundNotification = IsEnableSoundNotification,
                 MinutesToChangeStatus = MinutesToChangeStatus,
                 StepTimeTransferPreorder = StepTimeTransferPreorder,
-                StepTimeTransferDelivery = StepTimeTransferDelivery
+                StepTimeTransferDelivery = StepTimeTransferDelivery,
+                IsDebug = Settings.IsDebug,
+                IsUsagePlugin = Settings.IsUsagePlugin
             });
             Dispatcher?.Invoke(CloseOnClick);
             return Task.CompletedTask;

@@ -86,6 +86,7 @@ namespace Plugin.App.Services
                             _viewService.CloseWidget();
                             IsActivated = viewIsOrder;
                         }
+                        _terminal.IsStarted = IsActivated;
                     }
                 }
             }
