@@ -59,7 +59,7 @@ public class StatusPanelViewModel : ReactiveObject, IRoutableViewModel, IEnableL
                 _statusDeliveryCollection.Items.Count(entity => entity.Status == DeliveryOrderStatus.Overdue);
         });
 
-        RxPluginEventHelper.ChangeOrderStatusEvent.Where(q => q != null!)
+        RxPluginEventHelper.ChangeOrderStatusEvent.Where(q => q != null)
             .Subscribe(ChangeOrderStatusHandler)
             .DisposeWith(_disposable);
     }

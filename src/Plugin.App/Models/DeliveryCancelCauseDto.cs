@@ -4,7 +4,7 @@ using System;
 namespace Plugin.App.Models
 {
     /// <summary>
-    /// Модель для кончин онлайн доставки
+    /// Модель для причин отмены онлайн доставки
     /// </summary>
     public class DeliveryCancelCauseDto
     {

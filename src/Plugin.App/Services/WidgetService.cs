@@ -76,7 +76,7 @@ namespace Plugin.App.Services
                         RxPluginEventHelper.ViewIsOrderChanged.OnNext(viewIsOrder);
 
                         if (IsActivated == viewIsOrder) return;
-                        if (viewIsOrder == true)
+                        if (viewIsOrder)
                         {
                             _viewService.ShowWidget();
                             IsActivated = viewIsOrder;
